@@ -169,8 +169,7 @@ namespace ClientCommonLogger
     {
         public ILogger CreateLogger(string name)
         {
-            var logger = Common.Logging.LogManager.GetLogger(name);
-            return new ClientCommonLogger(logger);
+            return new ClientCommonLogger(Common.Logging.LogManager.GetLogger(name));
         }
     }
 }
